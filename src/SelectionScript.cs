@@ -320,7 +320,7 @@ public class SelectionScript : MonoBehaviour
 			int test = Random.Range(3, 9);
 			print("Special1"+test);
 			PlayerPrefs.SetInt("Category1Random" ,test);
-			PlayerPrefs.SetInt("TotalCoins1" ,50);
+			PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 			PlayerPrefs.SetInt("Bags1" ,5);
 			PlayerPrefs.SetInt("Robot1" ,1);
 			PlayerPrefs.SetInt("Candy1" ,1);
@@ -334,7 +334,7 @@ public class SelectionScript : MonoBehaviour
 				int test = Random.Range(3, 9);
 				print("Special2"+test);
 				PlayerPrefs.SetInt("Category2Random" ,test);
-				PlayerPrefs.SetInt("TotalCoins2" ,50);
+				PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 				PlayerPrefs.SetInt("Bags2" ,5);
 				PlayerPrefs.SetInt("Robot2" ,1);
 				PlayerPrefs.SetInt("Candy2" ,1);
@@ -348,7 +348,7 @@ public class SelectionScript : MonoBehaviour
 				int test = Random.Range(3, 9);
 				print("Special3"+test);
 				PlayerPrefs.SetInt("Category3Random" ,test);
-				PlayerPrefs.SetInt("TotalCoins3" ,50);
+				PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 				PlayerPrefs.SetInt("Bags3" ,5);
 				PlayerPrefs.SetInt("Robot3" ,1);
 				PlayerPrefs.SetInt("Candy3" ,1);
@@ -362,7 +362,7 @@ public class SelectionScript : MonoBehaviour
 				int test = Random.Range(3, 9);
 				print("Special4"+test);
 				PlayerPrefs.SetInt("Category4Random" ,test);
-				PlayerPrefs.SetInt("TotalCoins4" ,50);
+				PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 				PlayerPrefs.SetInt("Bags4" ,5);
 				PlayerPrefs.SetInt("Robot4" ,1);
 				PlayerPrefs.SetInt("Candy4" ,1);
@@ -376,7 +376,7 @@ public class SelectionScript : MonoBehaviour
 				int test = Random.Range(3, 9);
 				print("Special5"+test);
 				PlayerPrefs.SetInt("Category5Random" ,test);
-				PlayerPrefs.SetInt("TotalCoins5" ,50);
+				PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 				PlayerPrefs.SetInt("Bags5" ,5);
 				PlayerPrefs.SetInt("Robot5" ,1);
 				PlayerPrefs.SetInt("Candy5" ,1);
