@@ -50,10 +50,11 @@ public static class Program
         }
     }
 
-    /// <summary>The first object of the scene with that name, active or not.</summary>
+    /// <summary>The first object of the scene with that name, an active one if there is one.</summary>
     public static GameObject Object(string name)
     {
-        return EngineHost.Objects().FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
+        return EngineHost.Objects().Where(o => o.name == name).OrderBy(o => !o.activeInHierarchy).FirstOrDefault()
+            ?? throw new ArgumentException("no object " + name);
     }
 
     public static void Call(string target, string argument)
