@@ -3414,10 +3414,11 @@ public class calculationScript : MonoBehaviour {
 		FAdeObj.GetComponent<EasyTween>().OpenCloseObjectAnimation();
 	}
 	/// <summary>
-	/// Loads "SelectionScene".
+	/// Clears the level's state, which static fields keep across scenes, and loads "SelectionScene".
 	/// </summary>
 	public void LoadScene()
     {
+        StaticVariables.resetAllVariables ();
         SceneManager.LoadScene("SelectionScene");
     }
 }

@@ -59,11 +59,13 @@ public static class Till
     }
 
     /// <summary>Opens a category and starts a level, with enough stars for any gate.</summary>
-    public static void StartLevel(int category, int level, int coins = 0)
+    public static void StartLevel(int category, int level, int coins = 0, string prefs = "")
     {
         Play.FreshStart();
         Play.Do("call SelectionScript.CategorySelection " + category);
         PlayerPrefs.SetInt("TotalCoins", coins);
+        foreach (var pref in prefs.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+            PlayerPrefs.SetInt(pref.Split('=')[0], int.Parse(pref.Split('=')[1]));
         StaticVariables.CategoryArray1 = new[] { 3, 3, 3, 3, 3, 3, 3, 3, 3, 3 };
         Play.Do("call SelectionScript.GamePlayStart " + level);
         Play.Do("wait 2");
@@ -133,7 +135,6 @@ public static class Till
     /// <summary>Serves one customer in cash on the keypad, until the next one (or the end) comes.</summary>
     public static void ServeInCash()
     {
-        int done = StaticVariables.CustomerDonePurchasing;
         RingUpAndBag();
         PayCash();
         Play.Do("wait 5");
