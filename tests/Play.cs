@@ -100,8 +100,8 @@ public static class Till
         } while (StaticVariables.CustomerItemsPurchased < StaticVariables.restrictNoOfOrdersForCustomer);
     }
 
-    /// <summary>Takes the customer's cash, gives the change back piece by piece and files the slip.</summary>
-    public static void PayCash()
+    /// <summary>Taps the customer, keys in the cash they hold and lays their notes on the zones.</summary>
+    public static void HandOverCash()
     {
         Play.Do("tap " + Customer());
         Until(() => Play.Active("popup3") && Interactable("Button1"));
@@ -115,9 +115,26 @@ public static class Till
             Program.Drag(note, Play.Obj(note.name + "Dollar"));
         }
         Play.Do("wait 1");
+    }
+
+    /// <summary>Takes the customer's cash, gives the change back piece by piece and files the slip.</summary>
+    public static void PayCash()
+    {
+        HandOverCash();
         GiveChange(StaticVariables.ReturnAmout);
         Until(() => Play.Active("CashSlip"));
         Play.Do("drag CashSlip Wallet");
+    }
+
+    /// <summary>Level 1 of category 1 with the keypad open, for the item given.</summary>
+    public static void OpenKeypadOn(int group, int item)
+    {
+        StartLevel(1, 1);
+        Play.Do("tap StartBtn");
+        Until(() => Play.Active("popup1") && Interactable("Button1"));
+        StaticVariables.RandomGroupItem = group;
+        StaticVariables.RandomItem = item;
+        Play.Do("tap ClearButton");
     }
 
     public static void GiveChange(float owed)

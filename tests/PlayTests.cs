@@ -98,15 +98,20 @@ public class PaymentTests
         Do("tap " + Customer());
     }
 
-    [Fact]
-    public void J15_Card_ScannerTerminalCardBackAndSlip()
+    static void CardOnTerminal()
     {
         ServeAtLevel(3, 2);
-        float price = StaticVariables.TotalPrice;
         Until(() => Active("creditCardHint"));
         Do("wait 0.5");
         Do("drag CreditCard ATMScannerMachine");
         Until(() => Active("AtmCalculator"));
+    }
+
+    [Fact]
+    public void J15_Card_ScannerTerminalCardBackAndSlip()
+    {
+        CardOnTerminal();
+        float price = StaticVariables.TotalPrice;
         foreach (char c in price.ToString()) if (c == '.') Do("call calculationScript.dotClick2"); else Do("call calculationScript.AtmbuttonClicked " + c);
         Do("call calculationScript.OkButton");
         Assert.Equal("0", Text("AtmTextOBj"));
@@ -122,11 +127,7 @@ public class PaymentTests
     [Fact]
     public void CardTerminal_WrongAmountIsRefusedAndCleared()
     {
-        ServeAtLevel(3, 2);
-        Until(() => Active("creditCardHint"));
-        Do("wait 0.5");
-        Do("drag CreditCard ATMScannerMachine");
-        Until(() => Active("AtmCalculator"));
+        CardOnTerminal();
         Do("call calculationScript.AtmbuttonClicked 9");
         Do("call calculationScript.AtmbuttonClicked 9");
         Do("call calculationScript.OkButton");
@@ -197,16 +198,6 @@ public class ScanTests
 
 public class KeypadTests
 {
-    static void OpenKeypadOn(int group, int item)
-    {
-        StartLevel(1, 1);
-        Do("tap StartBtn");
-        Until(() => Active("popup1") && Interactable("Button1"));
-        StaticVariables.RandomGroupItem = group;
-        StaticVariables.RandomItem = item;
-        Do("tap ClearButton");
-    }
-
     static string Hint() { return Obj("HintObj").transform.localPosition.ToString(); }
 
     [Fact]
@@ -266,14 +257,7 @@ public class ChangeTests
         StartLevel(1, 1);
         Do("tap StartBtn");
         RingUpAndBag();
-        Do("tap " + Customer());
-        Until(() => Active("popup3") && Interactable("Button1"));
-        Type(StaticVariables.CustomerHaveRupees.ToString());
-        Do("tap TotalButton");
-        Do("wait 1");
-        var notes = Obj("Dollars" + StaticVariables.CustomerHaveRupees).transform;
-        while (notes.childCount > 0) Program.Drag(notes.GetChild(0).gameObject, Obj(notes.GetChild(0).name + "Dollar"));
-        Do("wait 1");
+        HandOverCash();
         float owed = StaticVariables.ReturnAmout;
         Assert.True(owed >= 1f && Active("popup4"));
 
@@ -297,19 +281,10 @@ public class ChangeTests
     [Fact]
     public void ExactCash_NoChangeBringsSlipAtOnce()
     {
-        StartLevel(1, 1);
-        Do("tap StartBtn");
+        OpenKeypadOn(1, 8);
         RingUpAndBag();
-        Do("tap " + Customer());
-        Until(() => Active("popup3"));
-        StaticVariables.ReturnAmout = 0;
-        Do("wait 2");
-        Type(StaticVariables.CustomerHaveRupees.ToString());
-        Do("tap TotalButton");
-        Do("wait 1");
-        var notes = Obj("Dollars" + StaticVariables.CustomerHaveRupees).transform;
-        while (notes.childCount > 0) Program.Drag(notes.GetChild(0).gameObject, Obj(notes.GetChild(0).name + "Dollar"));
-        Do("wait 1");
+        HandOverCash();
+        Assert.Equal(0f, StaticVariables.ReturnAmout);
         Assert.True(Active("CashSlip") && !Active("popup4"));
     }
 }

@@ -24,7 +24,7 @@ namespace UnityEngine
         static string pendingScene;
 
         public const float FrameTime = 0.02f;
-        public static int LoadedLevel { get; private set; }
+        internal static int LoadedLevel { get; private set; }
 
         /// <summary>Registers the builder of a scene; its build index is the order of registration.</summary>
         public static void RegisterScene(string name, Action build)

@@ -167,7 +167,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
@@ -180,7 +180,6 @@ namespace UnityEngine
         internal Transform Root { get { return parentTransform == null ? this : parentTransform.Root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         /// <summary>The parent's position plus the local position (scale and rotation are not applied).</summary>
         public Vector3 position

@@ -37,7 +37,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value.ToString(); }
         public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out var v) ? v : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
 
         /// <summary>For the host: loads the preferences from a file that Save writes back.</summary>
