@@ -1,10 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine), not the engine itself: objects, components,
 // the transform hierarchy, messages, coroutines and invokes, as Unity documents them for the
 // members the game's scripts call. EngineHost (Host.cs) runs the frames.
-using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
