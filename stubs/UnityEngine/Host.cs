@@ -181,15 +181,16 @@ namespace UnityEngine
             return copy;
         }
 
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
+        /// <summary>A script's method by name, private too, looked up once per type.</summary>
         internal static MethodInfo FindMethod(Type type, string name)
         {
-            for (; type != null && type != typeof(MonoBehaviour); type = type.BaseType)
-            {
-                var m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+            if (methods.TryGetValue((type, name), out var found)) return found;
+            for (var t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
+                found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .FirstOrDefault(x => x.Name == name);
-                if (m != null) return m;
-            }
-            return null;
+            return methods[(type, name)] = found;
         }
 
         /// <summary>Calls a script's method by name; a method without parameters ignores the argument.</summary>
