@@ -813,6 +813,7 @@ public class LevelTargetScript : MonoBehaviour {
 		}
 		NotEnoughObj.SetActive (false);
 		unlockPopup.SetActive (false);
+		StaticVariables.StoreFromTarget = true;
 		Destroy(LevelTargetPopup.GetComponent<TweenPosition>());
 		Time.timeScale = 1;
 		FlurryAnalyticsCheck.StartFlurry("StoreNew");

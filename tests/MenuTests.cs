@@ -234,6 +234,23 @@ public class StoreTests
     }
 
     [Fact]
+    public void StoreOpenedFromTargetPopup_ClosesBackToIt()
+    {
+        StartLevel(1, 4, 0, "Category1Random=4");
+        Do("tap StoreButton");
+        Do("wait 1");
+        Do("call StoreScript.specialButtonClicked");
+        Do("wait 1");
+        Do("tap CloseButtonSpecial");
+        Do("wait 1");
+        Do("tap CloseButtonStore");
+        Do("wait 1");
+        Assert.True(Active("LevelTargetPopup") && Active("StorePopup"));
+        Do("tap StartBtn");
+        Assert.False(StaticVariables.StoreFromTarget);
+    }
+
+    [Fact]
     public void SpecialOfferPopup_OpensFromStoreAndCloses()
     {
         StartLevel(1, 1, 0);
