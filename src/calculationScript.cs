@@ -1085,6 +1085,7 @@ public class calculationScript : MonoBehaviour {
 		CoinsEarnedCustomer = 0;
 		StaticVariables.TotalPrice = 0;
 		StaticVariables.CustomerAmountCount = 0;
+		StaticVariables.CustomerEntertained = false;
 		ClearButtonOBj.GetComponent<Button>().interactable = true;
 		// One bag of this category is used per customer served.
 		PlayerPrefs.SetInt ("Bags" + StaticVariables.CatergorySelect,PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect)-1);

@@ -357,6 +357,22 @@ public class PatienceTests
         Do("wait 1");
         Assert.Equal("(0.0, 0.0, 0.0)", Obj("StorePopup").transform.localPosition.ToString());
     }
+
+    [Fact]
+    public void RobotAfterCustomerTap_NextCustomerRingsUpOnTheKeypad()
+    {
+        StartLevel(1, 1);
+        Do("tap StartBtn");
+        RingUpAndBag();
+        Do("tap " + Customer());
+        Do("tap RobotButtonTop");
+        Do("wait 4");
+        Until(() => Active("popup1") && Interactable("Button1"));
+        Type(Price());
+        Assert.False(Active("WrongAmountText"));
+        Do("tap PlusButton");
+        Assert.Equal("0", Text("TextObj"));
+    }
 }
 
 public class RewardTests
