@@ -356,8 +356,8 @@ public class calculationScript : MonoBehaviour {
 				AtmCalculator.SetActive (false);
 				Calculator.SetActive (false);
 				// The counter is raised here because NewCustomerCome compares it with the level
-				// target to decide on completion.
-				StaticVariables.CustomerDonePurchasing++;
+				// target to decide on completion; bagging the last item has already raised it.
+				if (StaticVariables.CustomerItemsPurchased < StaticVariables.restrictNoOfOrdersForCustomer) StaticVariables.CustomerDonePurchasing++;
 				NoOfCustomersDoneText.GetComponent<Text> ().text = StaticVariables.CustomerDonePurchasing.ToString ();
             }
         }

@@ -373,6 +373,16 @@ public class PatienceTests
         Do("tap PlusButton");
         Assert.Equal("0", Text("TextObj"));
     }
+
+    [Fact]
+    public void RobotAfterBagging_CountsTheCustomerOnce()
+    {
+        StartLevel(1, 1);
+        Do("tap StartBtn");
+        RingUpAndBag();
+        Do("tap RobotButtonTop");
+        Assert.Equal("1", Text("NoOfCustomersDoneText"));
+    }
 }
 
 public class RewardTests
