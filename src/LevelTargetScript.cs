@@ -212,7 +212,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("BarCode1") == 0) {
 					BarCodeMenu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
+					if(PlayerPrefs.GetInt("TotalCoins") < 700){
 						BarCodeMenu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -226,7 +226,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("BarCode2") == 0) {
 					BarCodeMenu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
+					if(PlayerPrefs.GetInt("TotalCoins") < 700){
 						BarCodeMenu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -240,7 +240,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("BarCode3") == 0) {
 					BarCodeMenu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
+					if(PlayerPrefs.GetInt("TotalCoins") < 700){
 						BarCodeMenu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -254,7 +254,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("BarCode4") == 0) {
 					BarCodeMenu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
+					if(PlayerPrefs.GetInt("TotalCoins") < 700){
 						BarCodeMenu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -268,7 +268,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("BarCode5") == 0) {
 					BarCodeMenu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
+					if(PlayerPrefs.GetInt("TotalCoins") < 700){
 						BarCodeMenu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -284,7 +284,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("NFC1") == 0) {
 					NFCMEnu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 700){
+					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
 						NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -298,7 +298,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("NFC2") == 0) {
 					NFCMEnu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 700){
+					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
 						NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -312,7 +312,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("NFC3") == 0) {
 					NFCMEnu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 700){
+					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
 						NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -326,7 +326,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("NFC4") == 0) {
 					NFCMEnu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 700){
+					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
 						NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);
@@ -340,7 +340,7 @@ public class LevelTargetScript : MonoBehaviour {
 				if (PlayerPrefs.GetInt("NFC5") == 0) {
 					NFCMEnu.SetActive(true);
 
-					if(PlayerPrefs.GetInt("TotalCoins") < 700){
+					if(PlayerPrefs.GetInt("TotalCoins") < 1000){
 						NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
 						CoinsBuyBtn.SetActive(true);

@@ -544,14 +544,14 @@ public class StoreScript : MonoBehaviour, IinAppPurchaseEvents {
 				NotEnoughText.SetActive(false);
 			}			
 		}else if(StaticVariables.CurrentLevel==5){
-			if(PlayerPrefs.GetInt("TotalCoins")>=1000){
+			if(PlayerPrefs.GetInt("TotalCoins")>=700){
 				BarCodeMenu.transform.GetChild(2).transform.gameObject.SetActive(true);
 				BuyNowBtn.SetActive(true);
 				CoinsBuyBtn.SetActive(false);
 				NotEnoughText.SetActive(false);
 			}
 		}else if(StaticVariables.CurrentLevel==8){
-			if(PlayerPrefs.GetInt("TotalCoins")>=700){
+			if(PlayerPrefs.GetInt("TotalCoins")>=1000){
 				NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(true);
 				BuyNowBtn.SetActive(true);
 				CoinsBuyBtn.SetActive(false);

@@ -226,11 +226,24 @@ public class StoreTests
     [Fact]
     public void CoinPackFromUnlockPopup_RestoresBuyNowWhenEnough()
     {
-        StartLevel(1, 3, 0);
+        StartLevel(1, 5, 200);
         Do("call LevelTargetScript.BuyCoins");
         try { AndroidInAppPurchases.AnswerPaid(true); Do("call StoreScript.coin2Clicked"); }
         finally { AndroidInAppPurchases.AnswerPaid(false); }
-        Assert.True(Active("BuyNowBtn") && Active("AtmMenuPrice") && !Active("CoinsBuyBtn"));
+        Assert.True(Active("BuyNowBtn") && Active("BarCodeMenuPrice") && !Active("CoinsBuyBtn"));
+    }
+
+    [Fact]
+    public void DeviceOffer_EnoughCoinsMeansTheDevicesPrice()
+    {
+        StartLevel(1, 5, 700);
+        Assert.True(Active("BarCodeMenuPrice") && Active("BuyNowBtn"));
+        StartLevel(1, 8, 700);
+        Assert.True(!Active("NFCMEnuPrice") && !Active("BuyNowBtn") && Active("CoinsBuyBtn") && Active("NotEnoughText"));
+        Do("call LevelTargetScript.BuyCoins");
+        try { AndroidInAppPurchases.AnswerPaid(true); Do("call StoreScript.coin1Clicked"); }
+        finally { AndroidInAppPurchases.AnswerPaid(false); }
+        Assert.True(!Active("BuyNowBtn") && Active("CoinsBuyBtn"));
     }
 
     [Fact]
