@@ -457,7 +457,7 @@ public class SelectionScript : MonoBehaviour
 	}
 	/// <summary>
 	/// This closes the level screen at once, with no slide. It hides the selected group's level
-	/// buttons and shows the group list again.
+	/// buttons and slides the group list back in.
 	/// </summary>
 	public void LevelScreenBack()
 	{
@@ -499,6 +499,8 @@ public class SelectionScript : MonoBehaviour
 		}
 		LevelScreen.SetActive (false);
 		categoryObj.SetActive(true);
+		StartCoroutine("PopupAnimation", categoryObj);
+		StaticVariables.LevelSelectBtnPress = false;
 	}
    
     public void BackButton()
