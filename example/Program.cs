@@ -3,7 +3,7 @@
 // after each command it prints what changed on screen.
 //   call Script.Method [int or object name]   a handler, as the scene's button or event calls it
 //   tap Object                                the object's Button, when it is interactable
-//   drag Object Target                        drag onto the target: begin, drag, contact, end
+//   drag Object Target                        drag onto the target: begin, drag, contact if picked up, end
 //   wait Seconds                              run frames
 //   show Object                               the object's state
 using System;
@@ -81,17 +81,19 @@ public static class Program
     }
 
     /// <summary>As the player drags with ItemsDrag: begin, drag over the target, the trigger
-    /// contact when both colliders are enabled, end.</summary>
+    /// contact when the item was picked up (not tagged "NotMove") and both colliders are
+    /// enabled, end.</summary>
     public static void Drag(GameObject item, GameObject target)
     {
         var drag = EngineHost.Objects().Select(o => o.GetComponent<ItemsDrag>()).First(d => d != null);
         var handle = item.transform;
+        bool pickedUp = item.tag != "NotMove";
         drag.BeginDrag(handle);
         Input.mousePosition = target.transform.position;
         drag.Drag(handle);
         var itemCollider = item.GetComponent<Collider2D>();
         var targetCollider = target.GetComponent<Collider2D>();
-        if (itemCollider != null && itemCollider.enabled && targetCollider != null && targetCollider.enabled && item.activeInHierarchy && target.activeInHierarchy)
+        if (pickedUp && itemCollider != null && itemCollider.enabled && targetCollider != null && targetCollider.enabled && item.activeInHierarchy && target.activeInHierarchy)
             foreach (var script in target.GetComponents<MonoBehaviour>())
             {
                 var contact = script.GetType().GetMethod("OnTriggerEnter2D", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

@@ -2,6 +2,7 @@
 // the objects the scripts reach, with the components their callers fetch, fills every public
 // field, and wires the buttons and the fade panel's event as the scene does. No game logic.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -14,17 +15,24 @@ public static class Scenes
 
     static Dictionary<string, GameObject> byField;
 
-    /// <summary>Registers the three scenes, loads Splash and goes on to SelectionScene, as the
-    /// splash screen does.</summary>
+    /// <summary>Registers the three scenes and loads Splash.</summary>
     public static void Start()
     {
         EngineHost.RegisterScene(Splash, BuildSplash);
         EngineHost.RegisterScene(Selection, BuildSelection);
         EngineHost.RegisterScene(GamePlay, BuildGamePlay);
-        BuildSplash();
+        Application.LoadLevel(Splash);
         EngineHost.Frame();
-        Application.LoadLevel(Selection);
-        EngineHost.Frame();
+    }
+
+    /// <summary>The splash screen: goes on to SelectionScene after a second, each time it loads.</summary>
+    public class SplashScreen : MonoBehaviour
+    {
+        IEnumerator Start()
+        {
+            yield return new WaitForSeconds(1f);
+            Application.LoadLevel(Selection);
+        }
     }
 
     /// <summary>An object, registered under its name and the script fields that mean it.</summary>
@@ -75,6 +83,7 @@ public static class Scenes
         byField = new Dictionary<string, GameObject>();
         var music = Sound("BackgroundMusic").With<DontDestroy>();
         music.GetComponent<AudioSource>().Play();
+        Make("SplashScreen").With<SplashScreen>();
     }
 
     static void BuildSelection()
@@ -137,13 +146,15 @@ public static class Scenes
         Label("NoOfCustomersDoneText", top, true, "NoOfCustomersDone");
         Btn("CandyButtonTop", top, null).GetComponent<Button>().onClick.AddListener(() => calc.CandyButtonTop(byField["CandyButtonTop"]));
         Btn("RobotButtonTop", top, null).GetComponent<Button>().onClick.AddListener(() => calc.RobotButtonTop(byField["RobotButtonTop"]));
-        Btn("StoreButton", top, null, true, "storeBtn");
+        Btn("CoinsButton", top, store.CoinsButton);
+        Btn("BagsButtonTop", top, store.BagsButtonTop);
         target.BG = Row(5, i => Make("BG" + i, null, false));
 
         // Level target popup and the device offer
         var targetPopup = Make("LevelTargetPopup", null, true, "LevelTarget").At(0, -800);
         Label("BagsText", targetPopup, true, "BagsTargetText"); Label("RobotText", targetPopup); Label("CandiesText", targetPopup);
-        Ui("BagBtn", targetPopup);
+        Btn("BagBtn", targetPopup, target.BagButtons);
+        Btn("StoreButton", targetPopup, null, true, "storeBtn");
         Btn("StartBtn", targetPopup, calc.StartButton, false);
         var unlock = Make("unlockPopup").At(0, -800);
         foreach (var menu in new[] { "AtmMenu", "BarCodeMenu", "NFCMEnu" })
@@ -173,7 +184,7 @@ public static class Scenes
         Btn("Coin1", storePopup, store.coin1Clicked, true, "coin1");
         Btn("Coin2", storePopup, store.coin2Clicked, true, "coin2");
         Btn("Coin3", storePopup, store.coin3Clicked, true, "coin3");
-        Btn("SpecialOfferButton", storePopup, store.specialOfferClicked, true, "specialBtn", "specialCoins").SetActive(false);
+        Btn("SpecialOfferButton", storePopup, store.specialButtonClicked, true, "specialBtn", "specialCoins").SetActive(false);
         Btn("BagsBtn", storePopup, store.bagClicked, true, "bag").SetActive(false);
         Btn("RobotBtn", storePopup, store.robotClicked, true, "robot").SetActive(false);
         Btn("CandyBtn", storePopup, store.candyClicked, true, "candy").SetActive(false);
@@ -183,6 +194,7 @@ public static class Scenes
         Btn("CloseButtonStore", storePopup, null);
         var special = Make("SpecialPopup").At(0, -800);
         Btn("CloseButtonSpecial", special, null);
+        Btn("BuySpecialButton", special, store.specialOfferClicked);
 
         // Till: keypad, screens, belt, bag
         var calculator = Make("Calculator", null, false);

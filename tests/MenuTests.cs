@@ -104,7 +104,7 @@ public class TargetPopupTests
         StartLevel(1, 6, 100);
         Assert.False(Interactable("StartBtn"));
         Assert.Equal(100, ((Color32)Obj("BagBtn").GetComponent<Image>().color).r);
-        Do("call LevelTargetScript.BagButtons");
+        Do("tap BagBtn");
         Assert.Equal(90, Pref("TotalCoins"));
         Assert.True(Interactable("StartBtn"));
         Assert.Equal(255, ((Color32)Obj("BagBtn").GetComponent<Image>().color).r);
@@ -167,6 +167,7 @@ public class StoreTests
     public void J9_Store_TabsPurchasesAndClosing()
     {
         StartLevel(1, 1, 3000);
+        Do("tap StartBtn");
         Do("call StoreScript.powerUpsClicked");
         Assert.True(Active("BagsBtn") && !Active("Coin1"));
         Do("call StoreScript.machinesClicked");
@@ -180,12 +181,13 @@ public class StoreTests
         Assert.Equal(new[] { 6, 2, 2, 1, 1, 1, 0 }, new[] { Pref("Bags1"), Pref("Robot1"), Pref("Candy1"), Pref("AtmCard1"), Pref("BarCode1"), Pref("NFC1"), Pref("TotalCoins") - 190 });
         Assert.True(Active("ATMScannerMachine") && Active("NFCMAchine") && Active("BarCodeMachine"));
 
-        Do("call StoreScript.StoreAnim");
+        Do("tap BagsButtonTop");
         Do("wait 1");
         Assert.Equal(0f, Time.timeScale);
         Do("tap CloseButtonStore");
         Do("wait 1");
         Assert.Equal(1f, Time.timeScale);
+        Assert.False(Active("LevelTargetPopup"));
         Assert.True(Active("Coin1") && !Active("BagsBtn"));
         Assert.Equal("(0.0, -800.0, 0.0)", Obj("StorePopup").transform.localPosition.ToString());
     }
@@ -209,13 +211,13 @@ public class StoreTests
     {
         StartLevel(1, 1, 0);
         Do("call StoreScript.coin1Clicked");
-        Do("call StoreScript.specialOfferClicked");
+        Do("tap BuySpecialButton");
         Assert.Equal(0, Pref("TotalCoins"));
         try
         {
             AndroidInAppPurchases.AnswerPaid(true);
             Do("call StoreScript.coin2Clicked");
-            Do("call StoreScript.specialOfferClicked");
+            Do("tap BuySpecialButton");
         }
         finally { AndroidInAppPurchases.AnswerPaid(false); }
         Assert.Equal(1000, Pref("TotalCoins"));
@@ -252,7 +254,7 @@ public class StoreTests
         StartLevel(1, 4, 0, "Category1Random=4");
         Do("tap StoreButton");
         Do("wait 1");
-        Do("call StoreScript.specialButtonClicked");
+        Do("tap SpecialOfferButton");
         Do("wait 1");
         Do("tap CloseButtonSpecial");
         Do("wait 1");
@@ -266,8 +268,8 @@ public class StoreTests
     [Fact]
     public void SpecialOfferPopup_OpensFromStoreAndCloses()
     {
-        StartLevel(1, 1, 0);
-        Do("call StoreScript.specialButtonClicked");
+        StartLevel(1, 1, 0, "Category1Random=1");
+        Do("tap SpecialOfferButton");
         Assert.False(Active("StorePopup") || Active("LevelTargetPopup"));
         Assert.Equal("(0.0, 0.0, 0.0)", Obj("SpecialPopup").transform.localPosition.ToString());
         Do("tap CloseButtonSpecial");

@@ -26,6 +26,7 @@ public static class Play
         UnityEngine.Random.InitState(1);
         FlurryAgent.Instance.Calls.Clear();
         Scenes.Start();
+        Till.Until(() => Application.loadedLevel == 1);
         EngineHost.Frame();
     }
 

@@ -279,6 +279,24 @@ public class ChangeTests
     }
 
     [Fact]
+    public void Notes_CountOnlyOnceTheAmountIsKeyed()
+    {
+        StartLevel(1, 1);
+        Do("tap StartBtn");
+        RingUpAndBag();
+        Do("tap " + Customer());
+        Until(() => Active("popup3") && Interactable("Button1"));
+        var note = Obj("Dollars" + StaticVariables.CustomerHaveRupees).transform.GetChild(0).gameObject;
+        Program.Drag(note, Obj(note.name + "Dollar"));
+        Assert.Equal("Dollars" + StaticVariables.CustomerHaveRupees, note.transform.parent.name);
+        Type(StaticVariables.CustomerHaveRupees.ToString());
+        Do("tap TotalButton");
+        Do("wait 1");
+        Program.Drag(note, Obj(note.name + "Dollar"));
+        Assert.Equal("CustomerCollection", note.transform.parent.name);
+    }
+
+    [Fact]
     public void ExactCash_NoChangeBringsSlipAtOnce()
     {
         OpenKeypadOn(1, 8);
