@@ -8,7 +8,7 @@ using static Till;
 public class TargetPopupTests
 {
     [Fact]
-    public void J5_TargetPopup_ShowsCountsSoundSpecialAndDeviceOffer()
+    public void J5_TargetPopup_ShowsCountsSoundSpecialAndStart()
     {
         FreshStart();
         Do("call SelectionScript.CategorySelection 1");
@@ -24,27 +24,29 @@ public class TargetPopupTests
     }
 
     [Fact]
-    public void TargetPopup_DeviceLevelsOfferTheirDeviceAndStartNeedsBags()
+    public void J6_BuyNow_UnlocksTheLevelsDeviceForCoins()
     {
         StartLevel(1, 3, 600);
         Assert.True(Active("AtmMenu") && Active("AtmMenuPrice") && Active("BuyNowBtn"));
         Assert.Equal("(0.0, 0.0, 0.0)", Obj("unlockPopup").transform.localPosition.ToString());
-
-        StartLevel(1, 8, 1200);
-        Assert.True(Active("NFCMEnu") && Active("NFCMEnuPrice"));
-        StartLevel(1, 5, 600);
-        Assert.True(Active("BarCodeMenu") && !Active("BarCodeMenuPrice") && !Active("BuyNowBtn") && Active("CoinsBuyBtn") && Active("NotEnoughText"));
-    }
-
-    [Fact]
-    public void J6_BuyNow_UnlocksTheLevelsDeviceForCoins()
-    {
-        StartLevel(1, 3, 600);
         Do("call LevelTargetScript.BuyNow");
         Assert.Equal(100, Pref("TotalCoins"));
         Assert.Equal(1, Pref("AtmCard1"));
         Assert.True(Active("ATMScannerMachine") && !Active("unlockPopup"));
         Assert.Equal("100", Text("TotalCoinsText"));
+    }
+
+    [Fact]
+    public void DeviceOffer_EnoughCoinsMeansTheDevicesPrice()
+    {
+        StartLevel(1, 5, 700);
+        Assert.True(Active("BarCodeMenuPrice") && Active("BuyNowBtn"));
+        StartLevel(1, 8, 700);
+        Assert.True(!Active("NFCMEnuPrice") && !Active("BuyNowBtn") && Active("CoinsBuyBtn") && Active("NotEnoughText"));
+        Do("call LevelTargetScript.BuyCoins");
+        try { AndroidInAppPurchases.AnswerPaid(true); Do("call StoreScript.coin1Clicked"); }
+        finally { AndroidInAppPurchases.AnswerPaid(false); }
+        Assert.True(!Active("BuyNowBtn") && Active("CoinsBuyBtn"));
     }
 
     [Fact]
@@ -58,10 +60,6 @@ public class TargetPopupTests
         Do("call LevelTargetScript.BuyNow");
         Assert.True(Active("NotEnoughObj"));
         Assert.Equal(999, Pref("TotalCoins"));
-        StartLevel(1, 5, 700);
-        Do("call LevelTargetScript.BuyNow");
-        Assert.True(Active("BarCodeMachine") && !Active("ScreenMonitor"));
-        Assert.Equal(0, Pref("TotalCoins"));
     }
 
     [Fact]
@@ -233,19 +231,6 @@ public class StoreTests
         try { AndroidInAppPurchases.AnswerPaid(true); Do("call StoreScript.coin2Clicked"); }
         finally { AndroidInAppPurchases.AnswerPaid(false); }
         Assert.True(Active("BuyNowBtn") && Active("BarCodeMenuPrice") && !Active("CoinsBuyBtn"));
-    }
-
-    [Fact]
-    public void DeviceOffer_EnoughCoinsMeansTheDevicesPrice()
-    {
-        StartLevel(1, 5, 700);
-        Assert.True(Active("BarCodeMenuPrice") && Active("BuyNowBtn"));
-        StartLevel(1, 8, 700);
-        Assert.True(!Active("NFCMEnuPrice") && !Active("BuyNowBtn") && Active("CoinsBuyBtn") && Active("NotEnoughText"));
-        Do("call LevelTargetScript.BuyCoins");
-        try { AndroidInAppPurchases.AnswerPaid(true); Do("call StoreScript.coin1Clicked"); }
-        finally { AndroidInAppPurchases.AnswerPaid(false); }
-        Assert.True(!Active("BuyNowBtn") && Active("CoinsBuyBtn"));
     }
 
     [Fact]

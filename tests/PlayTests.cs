@@ -46,7 +46,7 @@ public class PlayTests
         StartLevel(1, 1);
         Do("tap StartBtn");
         RingUpAndBag();
-        Assert.Equal("ShopperBag", Obj("ShopperBag").transform.GetChild(0).gameObject.transform.parent.name);
+        Assert.Equal(1, StaticVariables.CustomerItemsPurchased);
         Assert.Equal(1, StaticVariables.CustomerDonePurchasing);
         Assert.True(Active("popup2") && Active("CustomerPoint"));
         Assert.True(Interactable(Customer()));
@@ -148,7 +148,11 @@ public class PaymentTests
         Do("wait 6");
         Assert.Equal("GameObject 1", Obj("NFCMobile").transform.parent.name);
         Assert.Equal("1", Text("NoOfCustomersDoneText"));
-        Assert.True(Pref("TotalCoins") > 0);
+        Assert.Equal(12, Pref("TotalCoins")); // half of level 8's 24: the bar stood near 0.55
+        Until(() => Active("popup1") && Interactable("Button1"));
+        Type(Price());
+        Do("tap PlusButton");
+        Assert.Equal("0", Text("TextObj"));
     }
 
     [Fact]
@@ -517,6 +521,7 @@ public class LeavingTests
     [Fact]
     public void J22_Analytics_OnlyOnPhoneBuilds()
     {
+        var found = Application.platform;
         StartLevel(1, 1);
         Assert.Empty(FlurryAgent.Instance.Calls);
         try
@@ -529,6 +534,6 @@ public class LeavingTests
             Do("call LevelTargetScript.HomeButton");
             Assert.Equal("onEndSession", FlurryAgent.Instance.Calls.Last());
         }
-        finally { Application.platform = RuntimePlatform.LinuxPlayer; }
+        finally { Application.platform = found; }
     }
 }

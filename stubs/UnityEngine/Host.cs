@@ -68,7 +68,7 @@ namespace UnityEngine
             foreach (var inv in invocations.ToList())
             {
                 if (!invocations.Contains(inv) || inv.owner == null || !inv.owner.gameObject.activeInHierarchy || Time.now < inv.due - 1e-6) continue;
-                if (inv.repeat < 0) invocations.Remove(inv); else inv.due += inv.repeat;
+                inv.due += inv.repeat;
                 Guard(() => Call(inv.owner, inv.method, null));
             }
             foreach (var co in coroutines.ToList())

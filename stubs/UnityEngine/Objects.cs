@@ -152,7 +152,6 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)EngineHost.Call(this, methodName, value));
         }
 
-        public void Invoke(string methodName, float time) { EngineHost.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke(string methodName) { EngineHost.CancelInvoke(this, methodName); }
         public static void print(object message) { Debug.Log(message); }
@@ -174,7 +173,7 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         public Quaternion localRotation = Quaternion.identity;
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent { get { return parentTransform; } }
         internal Transform Root { get { return parentTransform == null ? this : parentTransform.Root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }

@@ -15,7 +15,6 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static int frameCount { get; internal set; }
-        public static float time { get { return (float)now; } }
     }
 
     public static class Random
@@ -24,7 +23,6 @@ namespace UnityEngine
         public static void InitState(int seed) { generator = new System.Random(seed); }
         /// <summary>The upper bound is excluded.</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
     }
 
     /// <summary>A missing key reads 0 (or ""). The host may keep them in a file.</summary>
@@ -111,8 +109,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     public class ParticleEmitter : Component
