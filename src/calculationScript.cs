@@ -1086,6 +1086,7 @@ public class calculationScript : MonoBehaviour {
 		StaticVariables.TotalPrice = 0;
 		StaticVariables.CustomerAmountCount = 0;
 		StaticVariables.CustomerEntertained = false;
+		LastCount = 0;
 		ClearButtonOBj.GetComponent<Button>().interactable = true;
 		// One bag of this category is used per customer served.
 		PlayerPrefs.SetInt ("Bags" + StaticVariables.CatergorySelect,PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect)-1);

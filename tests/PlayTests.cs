@@ -381,7 +381,7 @@ public class PatienceTests
     }
 
     [Fact]
-    public void RobotAfterCustomerTap_NextCustomerRingsUpOnTheKeypad()
+    public void RobotAfterCustomerTap_NextCustomerRingsUpOnAFreshBill()
     {
         StartLevel(1, 1);
         Do("tap StartBtn");
@@ -394,6 +394,7 @@ public class PatienceTests
         Assert.False(Active("WrongAmountText"));
         Do("tap PlusButton");
         Assert.Equal("0", Text("TextObj"));
+        Assert.Equal(Price(), Text("BillTextShow"));
     }
 
     [Fact]
