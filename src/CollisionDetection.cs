@@ -515,7 +515,6 @@ public class CollisionDetection : MonoBehaviour
 
 		/// <summary>
 		/// Draws 1 to 16 (Range excludes 17) and rejects a repeat of the current item the same way.
-		/// A retry goes through NewRandomItem, whose range is 1 to 8.
 		/// </summary>
 		private  Int32 NewRandomItem2 ()
 		{			
@@ -523,6 +522,6 @@ public class CollisionDetection : MonoBehaviour
 				if (StaticVariables.RandomItem != month) {
 						return month;
 				} else
-						return NewRandomItem ();
+						return NewRandomItem2 ();
 		}		
 }

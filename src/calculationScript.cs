@@ -1292,6 +1292,7 @@ public class calculationScript : MonoBehaviour {
 				TextObj.GetComponent<UnityEngine.UI.Text>().text = "0";
 				ReturnTextObj.GetComponent<UnityEngine.UI.Text>().text = "0";
 				BillTextShow.GetComponent<UnityEngine.UI.Text>().text = "0";
+				BillTextScreen.GetComponent<UnityEngine.UI.Text>().text = "0";
 					ReturnTextObj.SetActive(false);
 				ReturnCalText.SetActive(false);
 			} else if (PlayerPrefs.GetInt ("BarCode2") == 1) {
@@ -1305,6 +1306,7 @@ public class calculationScript : MonoBehaviour {
 				TextObj.GetComponent<UnityEngine.UI.Text>().text = "0";
 				ReturnTextObj.GetComponent<UnityEngine.UI.Text>().text = "0";
 				BillTextShow.GetComponent<UnityEngine.UI.Text>().text = "0";
+				BillTextScreen.GetComponent<UnityEngine.UI.Text>().text = "0";
 					ReturnTextObj.SetActive(false);
 				ReturnCalText.SetActive(false);
 			} else if (PlayerPrefs.GetInt ("BarCode3") == 1) {
@@ -1321,6 +1323,7 @@ public class calculationScript : MonoBehaviour {
                 TextObj.GetComponent<UnityEngine.UI.Text>().text = "0";
                 ReturnTextObj.GetComponent<UnityEngine.UI.Text>().text = "0";
                 BillTextShow.GetComponent<UnityEngine.UI.Text>().text = "0";
+                BillTextScreen.GetComponent<UnityEngine.UI.Text>().text = "0";
                 ReturnTextObj.SetActive(false);
                 ReturnCalText.SetActive(false);
             }
@@ -1339,6 +1342,7 @@ public class calculationScript : MonoBehaviour {
                 TextObj.GetComponent<UnityEngine.UI.Text>().text = "0";
                 ReturnTextObj.GetComponent<UnityEngine.UI.Text>().text = "0";
                 BillTextShow.GetComponent<UnityEngine.UI.Text>().text = "0";
+                BillTextScreen.GetComponent<UnityEngine.UI.Text>().text = "0";
                 ReturnTextObj.SetActive(false);
                 ReturnCalText.SetActive(false);
             }
@@ -1744,8 +1748,6 @@ public class calculationScript : MonoBehaviour {
 	IEnumerator FailPopupAnimation(GameObject image){
 		yield return new WaitForSeconds(0.4f);
 		TransBG.SetActive (true);
-        // The fail panel freezes time.
-        Time.timeScale = 0;
         image.AddComponent<TweenPosition> ();
 		image.GetComponent<TweenPosition> ().from = image.transform.localPosition;
 		image.GetComponent<TweenPosition> ().to = new Vector3 (0, 20);
@@ -1761,6 +1763,8 @@ public class calculationScript : MonoBehaviour {
 		image.GetComponent<TweenPosition> ().enabled = true;
 		yield return new WaitForSeconds (0.1f);
 		Destroy (image.GetComponent<TweenPosition> ());
+        // The fail panel freezes time, last, because WaitForSeconds counts scaled time.
+        Time.timeScale = 0;
 	}
     /// <summary>
     /// Returns 1 to 8 and never the current RandomItem; it calls itself until the draw differs.
@@ -1786,7 +1790,7 @@ public class calculationScript : MonoBehaviour {
         }
         else if (StaticVariables.RandomItem == Itemrandom)
         {
-            return NewRandomItem();
+            return NewRandomItem2();
         }
         return 0;
     }

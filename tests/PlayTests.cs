@@ -336,7 +336,7 @@ public class PatienceTests
         Until(() => Obj("SaveMePopup").transform.localPosition.ToString() == "(-330.0, 0.0, 0.0)", 100f);
         Do("wait 5.5");
         Assert.Equal(0f, Time.timeScale);
-        Assert.Equal("(0.0, 20.0, 0.0)", Obj("LevelFailed").transform.localPosition.ToString());
+        Assert.Equal("(0.0, 0.0, 0.0)", Obj("LevelFailed").transform.localPosition.ToString());
     }
 
     [Fact]
@@ -351,7 +351,7 @@ public class PatienceTests
         Assert.Equal("(0.0, 0.0, 0.0)", Obj("StorePopup").transform.localPosition.ToString());
         Do("tap CloseButtonStore");
         Do("wait 1");
-        Assert.Equal("(0.0, 20.0, 0.0)", Obj("LevelFailed").transform.localPosition.ToString());
+        Assert.Equal("(0.0, 0.0, 0.0)", Obj("LevelFailed").transform.localPosition.ToString());
     }
 
     [Fact]
