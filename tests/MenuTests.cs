@@ -8,7 +8,7 @@ using static Till;
 public class TargetPopupTests
 {
     [Fact]
-    public void J5_TargetPopup_ShowsCountsSoundSpecialAndStart()
+    public void TargetPopup_ShowsCountsSoundSpecialAndStart()
     {
         FreshStart();
         Do("call SelectionScript.CategorySelection 1");
@@ -24,7 +24,7 @@ public class TargetPopupTests
     }
 
     [Fact]
-    public void J6_BuyNow_UnlocksTheLevelsDeviceForCoins()
+    public void BuyNow_UnlocksTheLevelsDeviceForCoins()
     {
         StartLevel(1, 3, 600);
         Assert.True(Active("AtmMenu") && Active("AtmMenuPrice") && Active("BuyNowBtn"));
@@ -80,7 +80,7 @@ public class TargetPopupTests
     }
 
     [Fact]
-    public void J7_PowerUps_BoughtOnTheTargetPopup()
+    public void PowerUps_BoughtOnTheTargetPopup()
     {
         StartLevel(1, 1, 610);
         Do("call LevelTargetScript.BagButtons");
@@ -112,7 +112,7 @@ public class TargetPopupTests
 public class PauseAndSettingsTests
 {
     [Fact]
-    public void J8_PauseSettingsAndToggles()
+    public void PauseSettingsAndToggles()
     {
         StartLevel(1, 1);
         Do("call LevelTargetScript.PauseButton");
@@ -162,7 +162,7 @@ public class PauseAndSettingsTests
 public class StoreTests
 {
     [Fact]
-    public void J9_Store_TabsPurchasesAndClosing()
+    public void Store_TabsPurchasesAndClosing()
     {
         StartLevel(1, 1, 3000);
         Do("tap StartBtn");

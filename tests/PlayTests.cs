@@ -8,7 +8,7 @@ using static Till;
 public class PlayTests
 {
     [Fact]
-    public void J10_StartLevel_BringsCustomerItemAndKeypad()
+    public void StartLevel_BringsCustomerItemAndKeypad()
     {
         StartLevel(1, 1);
         Assert.True(Interactable("StartBtn"));
@@ -26,7 +26,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J11_Keypad_RingsUpTheItemPrice()
+    public void Keypad_RingsUpTheItemPrice()
     {
         StartLevel(1, 1);
         Do("tap StartBtn");
@@ -41,7 +41,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J13_BagItem_BringsPaymentPrompt()
+    public void BagItem_BringsPaymentPrompt()
     {
         StartLevel(1, 1);
         Do("tap StartBtn");
@@ -53,7 +53,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J14_Cash_TakesNotesGivesChangeAndCallsNextCustomer()
+    public void Cash_TakesNotesGivesChangeAndCallsNextCustomer()
     {
         StartLevel(1, 1);
         Do("tap StartBtn");
@@ -69,7 +69,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J18_LevelComplete_PaysUnlocksAndShowsStars()
+    public void LevelComplete_PaysUnlocksAndShowsStars()
     {
         StartLevel(1, 1);
         Do("tap StartBtn");
@@ -108,7 +108,7 @@ public class PaymentTests
     }
 
     [Fact]
-    public void J15_Card_ScannerTerminalCardBackAndSlip()
+    public void Card_ScannerTerminalCardBackAndSlip()
     {
         CardOnTerminal();
         float price = StaticVariables.TotalPrice;
@@ -139,7 +139,7 @@ public class PaymentTests
     }
 
     [Fact]
-    public void J16_Phone_OnTheReaderPaysAndCallsNextCustomer()
+    public void Phone_OnTheReaderPaysAndCallsNextCustomer()
     {
         ServeAtLevel(8, 3);
         Until(() => Active("nfcMobileHint"));
@@ -178,7 +178,7 @@ public class PaymentTests
 public class ScanTests
 {
     [Fact]
-    public void J12_Scan_ShowsItemPriceAndRunningTotal()
+    public void Scan_ShowsItemPriceAndRunningTotal()
     {
         FreshStart();
         Do("call SelectionScript.CategorySelection 2");
@@ -316,7 +316,7 @@ public class PatienceTests
     static Image Bar() { return Obj(Customer()).transform.GetChild(1).GetComponent<Image>(); }
 
     [Fact]
-    public void J17_Patience_DrainsSaveMeCandyAndFail()
+    public void Patience_DrainsSaveMeCandyAndFail()
     {
         StartLevel(1, 1);
         Do("tap StartBtn");
@@ -465,7 +465,7 @@ public class RewardTests
     }
 
     [Fact]
-    public void J19_FreeCoins_RewardedVideoGives15()
+    public void FreeCoins_RewardedVideoGives15()
     {
         StartLevel(1, 1, 20);
         Do("call calculationScript.FreeRewardedCoinsClick");
@@ -477,7 +477,7 @@ public class RewardTests
 public class LeavingTests
 {
     [Fact]
-    public void J20_Leave_BackToSelectionOrItsLevelScreen()
+    public void Leave_BackToSelectionOrItsLevelScreen()
     {
         StartLevel(2, 1);
         Do("call calculationScript.BackButton");
@@ -507,7 +507,7 @@ public class LeavingTests
     }
 
     [Fact]
-    public void J21_DontDestroy_MusicSurvivesSceneLoads()
+    public void DontDestroy_MusicSurvivesSceneLoads()
     {
         FreshStart();
         var music = Obj("BackgroundMusic");
@@ -520,7 +520,7 @@ public class LeavingTests
     }
 
     [Fact]
-    public void J22_Analytics_OnlyOnPhoneBuilds()
+    public void Analytics_OnlyOnPhoneBuilds()
     {
         var found = Application.platform;
         StartLevel(1, 1);
