@@ -503,11 +503,11 @@ public class CollisionDetection : MonoBehaviour
 		/// equals the current item, so the same item never comes twice in a row. Each draw succeeds
 		/// with chance 7/8.
 		/// </summary>
-		private  Int32 NewRandomItem ()
+		private  int NewRandomItem ()
 		{			
-				int month = UnityEngine.Random.Range (1, 9);
-				if (StaticVariables.RandomItem != month) {
-						return month;
+				int Itemrandom = UnityEngine.Random.Range (1, 9);
+				if (StaticVariables.RandomItem != Itemrandom) {
+						return Itemrandom;
 				} else
 						return NewRandomItem ();
 		}
@@ -516,11 +516,11 @@ public class CollisionDetection : MonoBehaviour
 		/// <summary>
 		/// Draws 1 to 16 (Range excludes 17) and rejects a repeat of the current item the same way.
 		/// </summary>
-		private  Int32 NewRandomItem2 ()
+		private  int NewRandomItem2 ()
 		{			
-				int month = UnityEngine.Random.Range (1, 16 + 1);
-				if (StaticVariables.RandomItem != month) {
-						return month;
+				int Itemrandom = UnityEngine.Random.Range (1, 17);
+				if (StaticVariables.RandomItem != Itemrandom) {
+						return Itemrandom;
 				} else
 						return NewRandomItem2 ();
 		}		

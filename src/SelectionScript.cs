@@ -317,9 +317,9 @@ public class SelectionScript : MonoBehaviour
 		{
 			// The int overload of Random.Range excludes its upper bound, so this gives 3 to 8. It
 			// is never 0, so once it is stored this starter grant cannot run again for the group.
-			int test = Random.Range(3, 9);
-			print("Special1"+test);
-			PlayerPrefs.SetInt("Category1Random" ,test);
+			int specialOfferLevel = Random.Range(3, 9);
+			print("Special1"+specialOfferLevel);
+			PlayerPrefs.SetInt("Category1Random" ,specialOfferLevel);
 			PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 			PlayerPrefs.SetInt("Bags1" ,5);
 			PlayerPrefs.SetInt("Robot1" ,1);
@@ -331,9 +331,9 @@ public class SelectionScript : MonoBehaviour
 		{		Particles.GetComponent<RectTransform>().anchoredPosition = new Vector2(-200f,0f);
 			if(PlayerPrefs.GetInt("Category2Random") == 0)
 			{
-				int test = Random.Range(3, 9);
-				print("Special2"+test);
-				PlayerPrefs.SetInt("Category2Random" ,test);
+				int specialOfferLevel = Random.Range(3, 9);
+				print("Special2"+specialOfferLevel);
+				PlayerPrefs.SetInt("Category2Random" ,specialOfferLevel);
 				PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 				PlayerPrefs.SetInt("Bags2" ,5);
 				PlayerPrefs.SetInt("Robot2" ,1);
@@ -345,9 +345,9 @@ public class SelectionScript : MonoBehaviour
 		{		Particles.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f,0f);
 			if(PlayerPrefs.GetInt("Category3Random") == 0)
 			{
-				int test = Random.Range(3, 9);
-				print("Special3"+test);
-				PlayerPrefs.SetInt("Category3Random" ,test);
+				int specialOfferLevel = Random.Range(3, 9);
+				print("Special3"+specialOfferLevel);
+				PlayerPrefs.SetInt("Category3Random" ,specialOfferLevel);
 				PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 				PlayerPrefs.SetInt("Bags3" ,5);
 				PlayerPrefs.SetInt("Robot3" ,1);
@@ -359,9 +359,9 @@ public class SelectionScript : MonoBehaviour
 		{		Particles.GetComponent<RectTransform>().anchoredPosition = new Vector2(200f,0f);
 			if(PlayerPrefs.GetInt("Category4Random") == 0)
 			{
-				int test = Random.Range(3, 9);
-				print("Special4"+test);
-				PlayerPrefs.SetInt("Category4Random" ,test);
+				int specialOfferLevel = Random.Range(3, 9);
+				print("Special4"+specialOfferLevel);
+				PlayerPrefs.SetInt("Category4Random" ,specialOfferLevel);
 				PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 				PlayerPrefs.SetInt("Bags4" ,5);
 				PlayerPrefs.SetInt("Robot4" ,1);
@@ -373,9 +373,9 @@ public class SelectionScript : MonoBehaviour
 		{		Particles.GetComponent<RectTransform>().anchoredPosition = new Vector2(400f,0f);
 			if(PlayerPrefs.GetInt("Category5Random") == 0)
 			{
-				int test = Random.Range(3, 9);
-				print("Special5"+test);
-				PlayerPrefs.SetInt("Category5Random" ,test);
+				int specialOfferLevel = Random.Range(3, 9);
+				print("Special5"+specialOfferLevel);
+				PlayerPrefs.SetInt("Category5Random" ,specialOfferLevel);
 				PlayerPrefs.SetInt("TotalCoins" ,PlayerPrefs.GetInt("TotalCoins") + 50);
 				PlayerPrefs.SetInt("Bags5" ,5);
 				PlayerPrefs.SetInt("Robot5" ,1);
