@@ -736,8 +736,7 @@ public class LevelTargetScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("Bags" + StaticVariables.CatergorySelect, PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect) + 1);
 			BagsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect).ToString ();
 			TopBagsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect).ToString ();
-			int val = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", val - 10);
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") - 10);
 			TotalCoinsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 
 			// Once bags match the level's customer count, the bag button turns back to full white
@@ -764,8 +763,7 @@ public class LevelTargetScript : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect) >= 0 && PlayerPrefs.GetInt ("TotalCoins") >= 400) {
 			PlayerPrefs.SetInt ("Robot" + StaticVariables.CatergorySelect, PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect) + 1);
 			RobotText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect).ToString ();
-			int val = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", val - 400);
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") - 400);
 			TotalCoinsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 			TopRobotsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect).ToString ();
 		} else {
@@ -786,8 +784,7 @@ public class LevelTargetScript : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect) >= 0 && PlayerPrefs.GetInt ("TotalCoins") >= 200) {
 			PlayerPrefs.SetInt ("Candy" + StaticVariables.CatergorySelect, PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect) + 1);
 			CandiesText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect).ToString ();
-			int val = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", val - 200);
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") - 200);
 			TotalCoinsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 			TopCandiesText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect).ToString ();
 		} else {

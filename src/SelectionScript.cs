@@ -693,8 +693,7 @@ public class SelectionScript : MonoBehaviour
 				NotEnoughtStarsPopup.SetActive(true);
 				// This is always positive here because the branch only runs when totalStars <
 				// StarsValue.
-				int temp = StarsValue - totalStars;
-				StarsText.GetComponent<UnityEngine.UI.Text>().text = temp.ToString();
+				StarsText.GetComponent<UnityEngine.UI.Text>().text = (StarsValue - totalStars).ToString();
 			}
 			else
 			{
@@ -716,8 +715,7 @@ public class SelectionScript : MonoBehaviour
 			if(totalStars < StarsValue)
 			{
 				NotEnoughtStarsPopup.SetActive(true);
-				int temp = StarsValue - totalStars;
-				StarsText.GetComponent<UnityEngine.UI.Text>().text = temp.ToString();
+				StarsText.GetComponent<UnityEngine.UI.Text>().text = (StarsValue - totalStars).ToString();
 			}
 			else
 			{
@@ -739,8 +737,7 @@ public class SelectionScript : MonoBehaviour
 			if(totalStars < StarsValue)
 			{
 				NotEnoughtStarsPopup.SetActive(true);
-				int temp = StarsValue - totalStars;
-				StarsText.GetComponent<UnityEngine.UI.Text>().text = temp.ToString();
+				StarsText.GetComponent<UnityEngine.UI.Text>().text = (StarsValue - totalStars).ToString();
 			}
 			else
 			{
@@ -762,8 +759,7 @@ public class SelectionScript : MonoBehaviour
 			if(totalStars < StarsValue)
 			{
 				NotEnoughtStarsPopup.SetActive(true);
-				int temp = StarsValue - totalStars;
-				StarsText.GetComponent<UnityEngine.UI.Text>().text = temp.ToString();
+				StarsText.GetComponent<UnityEngine.UI.Text>().text = (StarsValue - totalStars).ToString();
 			}
 			else
 			{
@@ -785,8 +781,7 @@ public class SelectionScript : MonoBehaviour
 			if(totalStars < StarsValue)
 			{
 				NotEnoughtStarsPopup.SetActive(true);
-				int temp = StarsValue - totalStars;
-				StarsText.GetComponent<UnityEngine.UI.Text>().text = temp.ToString();
+				StarsText.GetComponent<UnityEngine.UI.Text>().text = (StarsValue - totalStars).ToString();
 			}
 			else
 			{

@@ -137,7 +137,7 @@ public class calculationScript : MonoBehaviour {
             // nothing.
             CallBackBool = false;
             int Coins = PlayerPrefs.GetInt("TotalCoins");
-            PlayerPrefs.SetInt("TotalCoins", Coins + (15));
+            PlayerPrefs.SetInt("TotalCoins", Coins + 15);
             TotalCoins.GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("TotalCoins").ToString(); print("Completed video with reward:  15 Coins");
         }
        
@@ -152,7 +152,7 @@ public class calculationScript : MonoBehaviour {
             case ShowResult.Finished:
                 Debug.Log("Video completed. User rewarded credits.");
                 int Coins = PlayerPrefs.GetInt("TotalCoins");
-                PlayerPrefs.SetInt("TotalCoins", Coins + (15));
+                PlayerPrefs.SetInt("TotalCoins", Coins + 15);
                 TotalCoins.GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("TotalCoins").ToString(); 
                 break;
             case ShowResult.Skipped:
@@ -707,9 +707,8 @@ public class calculationScript : MonoBehaviour {
     {
         if (!DotUse)
         {
-            var x = 10;
-            // TotalCount is a float, so long entries or many decimals can lose exactness.
-            TotalCount = x * TotalCount + input;
+                        // TotalCount is a float, so long entries or many decimals can lose exactness.
+            TotalCount = 10 * TotalCount + input;
             TextObj.GetComponent<UnityEngine.UI.Text>().text = TotalCount.ToString();
         }
         else
@@ -1758,7 +1757,7 @@ public class calculationScript : MonoBehaviour {
 		yield return new WaitForSeconds (0.02f);
 		image.AddComponent<TweenPosition> ();
 		image.GetComponent<TweenPosition> ().from = image.transform.localPosition;
-		image.GetComponent<TweenPosition> ().to = new Vector3 (0, -0);
+		image.GetComponent<TweenPosition> ().to = new Vector3 (0, 0);
 		image.GetComponent<TweenPosition> ().duration = 0.1f;
 		image.GetComponent<TweenPosition> ().enabled = true;
 		yield return new WaitForSeconds (0.1f);
@@ -3215,8 +3214,7 @@ public class calculationScript : MonoBehaviour {
 		}
 		if (!DotUse)
 		{
-			var x = 10;
-			TotalCount = x * TotalCount + input;
+						TotalCount = 10 * TotalCount + input;
 			print ("Total" + TotalCount);
 			AtmTextOBj.GetComponent<UnityEngine.UI.Text>().text = TotalCount.ToString();
 		}
