@@ -380,7 +380,7 @@ public class CustomerAmountCollision : MonoBehaviour {
 			// One copy of every note and coin prefab is laid out so the player can build the
 			// change from them.
 			popup4.SetActive (true);
-				GameObject D1 = Instantiate (Dollar1) as GameObject;
+				GameObject D1 = Instantiate (Dollar1);
 				// Unlike the other pieces, this one is parented by looking up "ReturnRupees" by
 				// name instead of using ReturnAmountParent.
 				D1.transform.SetParent (GameObject.Find ("ReturnRupees").transform, true);
@@ -389,57 +389,57 @@ public class CustomerAmountCollision : MonoBehaviour {
 				// keep the world scale.
 				D1.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject D2 = Instantiate (Dollar2) as GameObject;
+				GameObject D2 = Instantiate (Dollar2);
 				D2.transform.SetParent (ReturnAmountParent.transform, true);
 				D2.transform.localPosition = new Vector3 (-114.00f, 90.20f, 0);
 				D2.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject D5 = Instantiate (Dollar5) as GameObject;
+				GameObject D5 = Instantiate (Dollar5);
 				D5.transform.SetParent (ReturnAmountParent.transform, true);
 				D5.transform.localPosition = new Vector3 (-50.9f, 90.40f, 0);
 				D5.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject D10 = Instantiate (Dollar10) as GameObject;
+				GameObject D10 = Instantiate (Dollar10);
 				D10.transform.SetParent (ReturnAmountParent.transform, true);
 				D10.transform.localPosition = new Vector3 (13.20f, 90.30f, 0);
 				D10.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject D20 = Instantiate (Dollar20) as GameObject;
+				GameObject D20 = Instantiate (Dollar20);
 				D20.transform.SetParent (ReturnAmountParent.transform, true);
 				D20.transform.localPosition = new Vector3 (78.50f, 90.20f, 0);
 				D20.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject D50 = Instantiate (Dollar50) as GameObject;
+				GameObject D50 = Instantiate (Dollar50);
 				D50.transform.SetParent (ReturnAmountParent.transform, true);
 				D50.transform.localPosition = new Vector3 (-185.9f, -33.20f, 0);
 				D50.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject D100 = Instantiate (Dollar100) as GameObject;
+				GameObject D100 = Instantiate (Dollar100);
 				D100.transform.SetParent (ReturnAmountParent.transform, true);
 				D100.transform.localPosition = new Vector3 (-117.20f, -33.80f, 0);
 				D100.transform.localScale = new Vector3 (1, 1, 1);
 
-				GameObject C50 = Instantiate (Cent50) as GameObject;
+				GameObject C50 = Instantiate (Cent50);
 				C50.transform.SetParent (ReturnAmountParent.transform, true);
 				C50.transform.localPosition = new Vector3 (52f, -70f, 0);
 				C50.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject C25 = Instantiate (Cent25) as GameObject;
+				GameObject C25 = Instantiate (Cent25);
 				C25.transform.SetParent (ReturnAmountParent.transform, true);
 				C25.transform.localPosition = new Vector3 (-17.09f, -69.20f, 0);
 				C25.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject C10 = Instantiate (Cent10) as GameObject;
+				GameObject C10 = Instantiate (Cent10);
 				C10.transform.SetParent (ReturnAmountParent.transform, true);
 				C10.transform.localPosition = new Vector3 (86.10f, -5.7999f, 0);
 				C10.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject C5 = Instantiate (Cent5) as GameObject;
+				GameObject C5 = Instantiate (Cent5);
 				C5.transform.SetParent (ReturnAmountParent.transform, true);
 				C5.transform.localPosition = new Vector3 (20.1990f, -5.7990f, 0);
 				C5.transform.localScale = new Vector3 (1, 1, 1);
 		
-				GameObject C1 = Instantiate (Cent1) as GameObject;
+				GameObject C1 = Instantiate (Cent1);
 				C1.transform.SetParent (ReturnAmountParent.transform, true);
 				C1.transform.localPosition = new Vector3 (-48.2f, -5.7990f, 0);
 				C1.transform.localScale = new Vector3 (1, 1, 1);

@@ -83,11 +83,11 @@ public class ReturnAmountCollision : MonoBehaviour
                     // The dropped piece is destroyed 1 s later. A new copy is instantiated into
                     // the return tray, so the denomination can be given again.
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject returnbox = (GameObject)Instantiate(Dollar1);
+                    GameObject returnbox = Instantiate(Dollar1);
                     // With worldPositionStays set to true, SetParent keeps the world transform.
                     // The local position and scale are then set right after, so the piece lands at
                     // its tray slot at unit scale.
-                    returnbox.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    returnbox.transform.SetParent(ReturnAmountParent.transform, true);
                     // Each denomination has its own fixed slot in the tray. The respawned copy has
                     // to go back to the same slot it was taken from.
                     returnbox.transform.localPosition = new Vector3(-178.2f, 90);
@@ -132,7 +132,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject returnbox = (GameObject)Instantiate(Dollar2);
+                    GameObject returnbox = Instantiate(Dollar2);
                     returnbox.transform.SetParent(ReturnAmountParent.transform, true);
                     returnbox.transform.localPosition = new Vector3(-114f, 90.2f, 0);
                     returnbox.transform.localScale = new Vector3(1, 1, 1);
@@ -165,7 +165,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject returnbox = (GameObject)Instantiate(Dollar5);
+                    GameObject returnbox = Instantiate(Dollar5);
                     returnbox.transform.SetParent(ReturnAmountParent.transform, true);
                     returnbox.transform.localPosition = new Vector3(-50.9f, 90.4f, 0);
                     returnbox.transform.localScale = new Vector3(1, 1, 1);
@@ -201,7 +201,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject returnbox = (GameObject)Instantiate(Dollar10);
+                    GameObject returnbox = Instantiate(Dollar10);
                     returnbox.transform.SetParent(ReturnAmountParent.transform, true);
                     returnbox.transform.localPosition = new Vector3(13.2f, 90.3f, 0);
                     returnbox.transform.localScale = new Vector3(1, 1, 1);
@@ -236,7 +236,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                     {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject returnbox = (GameObject)Instantiate(Dollar20);
+                    GameObject returnbox = Instantiate(Dollar20);
                     returnbox.transform.SetParent(ReturnAmountParent.transform, true);
                     returnbox.transform.localPosition = new Vector3(78.5f, 90.2f, 0);
                     returnbox.transform.localScale = new Vector3(1, 1, 1);
@@ -271,9 +271,9 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject returnbox = (GameObject)Instantiate(Dollar50);
+                    GameObject returnbox = Instantiate(Dollar50);
 
-                    returnbox.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    returnbox.transform.SetParent(ReturnAmountParent.transform, true);
                     returnbox.transform.localPosition = new Vector3(-185.9f, -33.2f, 0);
                     returnbox.transform.localScale = new Vector3(1, 1, 1);
                     
@@ -306,9 +306,9 @@ public class ReturnAmountCollision : MonoBehaviour
                 if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject returnbox = (GameObject)Instantiate(Dollar100);
+                    GameObject returnbox = Instantiate(Dollar100);
 
-                    returnbox.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    returnbox.transform.SetParent(ReturnAmountParent.transform, true);
                     returnbox.transform.localPosition = new Vector3(-117.2f, -33.8f, 0);
                     returnbox.transform.localScale = new Vector3(1, 1, 1);
                     
@@ -345,9 +345,9 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject Cent50return = (GameObject)Instantiate(Cent50);
+                    GameObject Cent50return = Instantiate(Cent50);
 
-                    Cent50return.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    Cent50return.transform.SetParent(ReturnAmountParent.transform, true);
                     Cent50return.transform.localPosition = new Vector3(52, -70, 0);
                     Cent50return.transform.localScale = new Vector3(1, 1, 1);
                     
@@ -380,9 +380,9 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject Cent25return = (GameObject)Instantiate(Cent25);
+                    GameObject Cent25return = Instantiate(Cent25);
 
-                    Cent25return.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    Cent25return.transform.SetParent(ReturnAmountParent.transform, true);
                     Cent25return.transform.localPosition = new Vector3(-17.09f, -69.2f, 0);
                     Cent25return.transform.localScale = new Vector3(1, 1, 1);
                     
@@ -415,8 +415,8 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject Cent10return = (GameObject)Instantiate(Cent10);
-                    Cent10return.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    GameObject Cent10return = Instantiate(Cent10);
+                    Cent10return.transform.SetParent(ReturnAmountParent.transform, true);
                     Cent10return.transform.localPosition = new Vector3(86.1f, -5.7999f, 0);
                     Cent10return.transform.localScale = new Vector3(1, 1, 1);
                     
@@ -448,9 +448,9 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject,1);
-                    GameObject Cent5return = (GameObject)Instantiate(Cent5);
+                    GameObject Cent5return = Instantiate(Cent5);
 
-                    Cent5return.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    Cent5return.transform.SetParent(ReturnAmountParent.transform, true);
                     Cent5return.transform.localPosition = new Vector3(20.199f, -5.799f, 0);
                     Cent5return.transform.localScale = new Vector3(1, 1, 1);
                     
@@ -482,9 +482,9 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     UnityEngine.Object.Destroy(collisionObject.gameObject, 1);
-                    GameObject Cent1return = (GameObject)Instantiate(Cent1);
+                    GameObject Cent1return = Instantiate(Cent1);
 
-                    Cent1return.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    Cent1return.transform.SetParent(ReturnAmountParent.transform, true);
                     Cent1return.transform.localPosition = new Vector3(-48.2f, -5.799f, 0);
                     Cent1return.transform.localScale = new Vector3(1, 1, 1);
                     
