@@ -707,7 +707,7 @@ public class calculationScript : MonoBehaviour {
     {
         if (!DotUse)
         {
-                        // TotalCount is a float, so long entries or many decimals can lose exactness.
+            // TotalCount is a float, so long entries or many decimals can lose exactness.
             TotalCount = 10 * TotalCount + input;
             TextObj.GetComponent<UnityEngine.UI.Text>().text = TotalCount.ToString();
         }
@@ -3214,7 +3214,7 @@ public class calculationScript : MonoBehaviour {
 		}
 		if (!DotUse)
 		{
-						TotalCount = 10 * TotalCount + input;
+			TotalCount = 10 * TotalCount + input;
 			print ("Total" + TotalCount);
 			AtmTextOBj.GetComponent<UnityEngine.UI.Text>().text = TotalCount.ToString();
 		}
